@@ -2,12 +2,31 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using BepInEx;
+using BepInEx.Logging;
 using HarmonyLib;
 using UnityEngine;
 using Zorro.Core;
 
 namespace MoreAscents
 {
+    [BepInPlugin("MoreAscents", "MoreAscents", "1.0.0")]
+    public class Plugin : BaseUnityPlugin
+    {
+        internal static new ManualLogSource Logger;
+
+        private void Awake()
+        {
+            Logger = base.Logger;
+            new Harmony("MoreAscents").PatchAll();
+        }
+    }
+
+    public abstract class AscentGimmick
+    {
+        public abstract string GetTitle();
+        public abstract string GetDescription();
+        public virtual void SpawnerSpawnItems(Spawner spawner, ref List<Transform> spawnSpots) { }
+    }
 
     /// <summary>
     /// Runs before every BoardingPass.UpdateAscent call, so the private maxAscent is reset to the
