@@ -13,6 +13,7 @@ namespace MoreAscents
     public class Plugin : BaseUnityPlugin
     {
         internal static new ManualLogSource Logger;
+        internal static List<AscentGimmick> gimmicks = new List<AscentGimmick> { new LuggageGimmick() };
 
         private void Awake()
         {
@@ -40,6 +41,15 @@ namespace MoreAscents
             // are defined.
             field_maxAscent.SetValue(__instance, SingletonAsset<AscentData>.Instance.ascents.Count-3);
             Plugin.Logger.LogInfo("Ascents capped " + field_maxAscent.GetValue(__instance));
+        }
+    }
+
+    // Hands the spawn spots of every spawner to each gimmick.
+    [HarmonyPatch(typeof(Spawner), "SpawnItems")]
+    static class spawner_spawnitems_patch {
+        static internal void Prefix(Spawner __instance, ref List<Transform> spawnSpots) {
+            foreach (AscentGimmick gimmick in Plugin.gimmicks)
+                gimmick.SpawnerSpawnItems(__instance, ref spawnSpots);
         }
     }
     
