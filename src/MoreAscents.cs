@@ -34,7 +34,7 @@ namespace MoreAscents
     /// current ascent count each time rather than once.
     /// </summary>
     [HarmonyPatch(typeof(BoardingPass), "UpdateAscent")]
-    static class boarding_initilize_patch {
+    static class boardingpass_updateascent_patch {
         static internal void Prefix(BoardingPass __instance) {
                 FieldInfo field_maxAscent = __instance.GetType().GetField("maxAscent", BindingFlags.NonPublic | BindingFlags.Instance);
             // With 12 defined ascents the cap becomes 9; the result goes negative if fewer than 3
